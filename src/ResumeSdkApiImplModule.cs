@@ -32,8 +32,6 @@ public class ResumeSdkApiImplModule : AbpModule
             {
                 opt.BaseAddress = new Uri(url);
             }).
-            AddHttpMessageHandler<Handlers.AuthHttpClientHandler>().
-            AddHttpMessageHandler<Handlers.HttpClientDiagnosticsHandler>().
             AddTransientHttpErrorPolicy((builder) =>
             {
                 // Waits are 2^i seconds for retries 1..3: 2 s, 4 s, 8 s, so up to four attempts
@@ -42,6 +40,8 @@ public class ResumeSdkApiImplModule : AbpModule
                     retryCount: 3,
                     sleepDurationProvider: i => TimeSpan.FromSeconds(Math.Pow(2, i))
                     );
-            });
+            }).
+            AddHttpMessageHandler<Handlers.AuthHttpClientHandler>().
+            AddHttpMessageHandler<Handlers.HttpClientDiagnosticsHandler>();
     }
 }
