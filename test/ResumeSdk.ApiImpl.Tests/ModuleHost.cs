@@ -86,7 +86,8 @@ public sealed class StandInService : IDisposable
 
     public StandInService()
     {
-        Url = $"http://127.0.0.1:{ModuleHost.FreePort()}";
+        var port = ModuleHost.FreePort();
+        Url = $"http://127.0.0.1:{port}";
         _process = Process.Start(new ProcessStartInfo("dotnet")
         {
             ArgumentList = { Path.Combine(AppContext.BaseDirectory, "ResumeParserService.dll"), "--urls", Url,
@@ -94,7 +95,6 @@ public sealed class StandInService : IDisposable
             RedirectStandardOutput = true
         })!;
         _process.BeginOutputReadLine();
-        var port = new Uri(Url).Port;
         for (var wait = Stopwatch.StartNew(); ; Thread.Sleep(100))
         {
             try
