@@ -19,7 +19,8 @@ public class ResumeSdkApiImplModule : AbpModule
         //url等配置数据
         var options = configuration.Get<ResumeSdkOptions>();
         // Read once at startup, so changing the Url later has no effect on the client; a missing
-        // section or Url makes the Uri constructor throw here.
+        // section throws here, and a missing Url makes the Uri constructor throw when the client is
+        // first resolved.
         var url = options.Url;
 
         //通过refit获取远程数据，这里指定重试次数和等待时间
